@@ -65,7 +65,8 @@ public class JobTests {
 
 	[Fact]
 	public void GPUSlidesOntoTheMotherboardUnderTheCloseUpCamera() {
-		string[] looks = Game.Looks(Game.Run(Game.Prefs(""), "enter Player GPUs", "look", "wait 2", "look", "wait 2", "look"));
+		string[] looks = Game.Looks(Game.Run(Game.Prefs(""), "enter Player GPUs", "look", "wait 2", "look", "wait 2", "look",
+			"enter Player GPUs", "look"));
 		float[] gpu = Game.Numbers(Game.Line(looks[0], "GPUs"));
 		Assert.Equal(new[] { 0.0134f, -0.221f, 0, 0, 0 }, new[] { gpu[0], gpu[2], gpu[3], gpu[4], gpu[5] });
 		Assert.InRange(gpu[1], 1.25f, 1.3f);
@@ -73,6 +74,8 @@ public class JobTests {
 		Assert.StartsWith("GPUs (0.0134, 0.778, -0.221)", Game.Line(looks[1], "GPUs"));
 		Assert.EndsWith("depth 2", Game.Line(looks[1], "getCam"));
 		Assert.EndsWith("depth 0", Game.Line(looks[2], "getCam"));
+		Assert.StartsWith("GPUs (0.0134, 0.778, -0.221)", Game.Line(looks[3], "GPUs"));
+		Assert.EndsWith("depth 0", Game.Line(looks[3], "getCam"));
 	}
 
 	[Fact]
@@ -99,7 +102,7 @@ public class JobTests {
 
 	[Fact]
 	public void CPUFallsAfterTheGoalAndIsPlaced() {
-		string[] looks = Game.Looks(Game.Run(Game.Prefs(""), "enter Football Goal", "wait 10", "look", "enter Player CPU", "wait 4", "look"));
+		string[] looks = Game.Looks(Game.Run(Game.Prefs(""), "enter Football Goal", "wait 10", "look", "enter Player CPU", "wait 4", "enter Player CPU", "look"));
 		Assert.StartsWith("CPU (14.82, 1.5, 75.8)", Game.Line(looks[0], "CPU"));
 		Assert.StartsWith("CPU (0.143, 0.778, -0.201) (0, 0, 0) (0.0294, 0.005, 0.0426)", Game.Line(looks[1], "CPU"));
 		Assert.EndsWith("depth 0", Game.Line(looks[1], "getCam"));
@@ -119,7 +122,7 @@ public class JobTests {
 
 	[Fact]
 	public void NVRAMFallsAfterTheSaveAndIsPlaced() {
-		string[] looks = Game.Looks(Game.Run(Game.Prefs(""), "enter Player SaveBlock", "Return", "wait 10", "look", "enter Player NVRAM", "wait 4", "look"));
+		string[] looks = Game.Looks(Game.Run(Game.Prefs(""), "enter Player SaveBlock", "Return", "wait 10", "look", "enter Player NVRAM", "wait 4", "enter Player NVRAM", "look"));
 		Assert.StartsWith("NVRAM (40.41, 1.5, 4.95)", Game.Line(looks[0], "NVRAM"));
 		Assert.StartsWith("NVRAM (0.194, 0.778, -0.282) (0, 0, 0) (0.0192, 0.005, 0.0392)", Game.Line(looks[1], "NVRAM"));
 		Assert.EndsWith("depth 0", Game.Line(looks[1], "getCam"));
@@ -127,7 +130,7 @@ public class JobTests {
 
 	[Fact]
 	public void CDDriveGoesClearAndChangesTheMotherboard() {
-		string[] looks = Game.Looks(Game.Run(Game.Prefs(""), "enter Player CDDrive", "look", "wait 4", "look"));
+		string[] looks = Game.Looks(Game.Run(Game.Prefs(""), "enter Player CDDrive", "look", "wait 4", "enter Player CDDrive", "look"));
 		Assert.EndsWith("RGBA(1, 1, 1, 0.67)", Game.Line(looks[0], "CDDrive"));
 		Assert.EndsWith("depth 2", Game.Line(looks[0], "getCam"));
 		Assert.DoesNotContain("material", Game.Line(looks[0], "motherboardRenderer"));
@@ -148,6 +151,8 @@ public class JobTests {
 		Assert.EndsWith("playing", Game.Line(looks[0], "walkSound"));
 		Assert.Contains("Playing jumoSound\nPlaying landSound\nPlaying jumoSound\n", output);
 		Assert.DoesNotContain("playing", Game.Line(looks[1], "walkSound"));
+		string retro = Game.Looks(Game.Run(Game.Prefs("placedCPU=1\n"), "LeftShift", "axis Mouse X 5", "axis Mouse X 0", "axis Mouse Y 5", "axis Mouse Y 0", "look"))[0];
+		Assert.StartsWith("Main Camera (0, 1.6, 0) (355, 5, 0)", Game.Line(retro, "Main Camera"));
 	}
 
 	[Fact]

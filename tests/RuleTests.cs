@@ -21,7 +21,8 @@ public class RuleTests {
 	[Fact]
 	public void OnlyThePlayerCollectsAPart() {
 		string output = Game.Run(Game.Prefs(""), "enter Football GPUs", "wait 4", "look");
-		Assert.StartsWith("GPUs (0.0134, 1.3, -0.221)", Game.Line(Game.Looks(output)[0], "GPUs"));
+		Assert.StartsWith("GPUs (5, 1.5, 5)", Game.Line(Game.Looks(output)[0], "GPUs"));
+		Assert.EndsWith("depth 0", Game.Line(Game.Looks(output)[0], "getCam"));
 		Assert.DoesNotContain("Size:", output);
 	}
 

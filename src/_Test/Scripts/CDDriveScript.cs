@@ -37,12 +37,12 @@ public class CDDriveScript : MonoBehaviour {
 	void OnTriggerEnter(Collider other) {
 		if(other.tag == "Player" && !GameData.GotCDDRive){
 			GameData.GotCDDRive = true;
+			transform.position = new Vector3(0.007f, 1.3f, -0.21f);
+			transform.eulerAngles = new Vector3(0, 0, 0);
+			transform.localScale = new Vector3(0.326f, 0.0617f, 0.457f);
+			CDMaterial.color = new Color(1,1,1,0.67f);
+			getCam.depth = 2;
+			startTime = Time.time;
 		}
-		transform.position = new Vector3(0.007f, 1.3f, -0.21f);
-		transform.eulerAngles = new Vector3(0, 0, 0);
-		transform.localScale = new Vector3(0.326f, 0.0617f, 0.457f);
-		CDMaterial.color = new Color(1,1,1,0.67f);
-		getCam.depth = 2;
-		startTime = Time.time;
 	}
 }

@@ -35,12 +35,12 @@ public class CPUScript : MonoBehaviour {
 	void OnTriggerEnter(Collider other) {
 		if(other.tag == "Player" && !GameData.GotCPU){
 			GameData.GotCPU = true;
+			transform.position = new Vector3(0.143f, 1.3f, -0.201f);
+			transform.eulerAngles = new Vector3(0, 0, 0);
+			transform.localScale = new Vector3(0.0294f, 0.005f, 0.0426f);
+			getCam.depth = 2;
+			startTime = Time.time;
 		}
-		transform.position = new Vector3(0.143f, 1.3f, -0.201f);
-		transform.eulerAngles = new Vector3(0, 0, 0);
-		transform.localScale = new Vector3(0.0294f, 0.005f, 0.0426f);
-		getCam.depth = 2;
-		startTime = Time.time;
 
 	}
 }

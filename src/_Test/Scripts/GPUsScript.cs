@@ -30,12 +30,12 @@ public class GPUsScript : MonoBehaviour {
 	void OnTriggerEnter(Collider other) {
 		if(other.tag == "Player" && !GameData.GotGPU){
 			GameData.GotGPU = true;
+			transform.position = new Vector3(0.0134f, 1.3f, -0.221f);
+			transform.eulerAngles = new Vector3(0, 0, 0);
+			transform.localScale = new Vector3(1, 1, 1);
+			getCam.depth = 2;
+			startTime = Time.time;
 		}
-		transform.position = new Vector3(0.0134f, 1.3f, -0.221f);
-		transform.eulerAngles = new Vector3(0, 0, 0);
-		transform.localScale = new Vector3(1, 1, 1);
-		getCam.depth = 2;
-		startTime = Time.time;
 
 	}
 }

@@ -35,12 +35,12 @@ public class NVRAMScript : MonoBehaviour {
 	void OnTriggerEnter(Collider other) {
 		if(other.tag == "Player" && !GameData.GotNVRAM){
 			GameData.GotNVRAM = true;
+			transform.position = new Vector3(0.194f, 1.3f, -0.282f);
+			transform.eulerAngles = new Vector3(0, 0, 0);
+			transform.localScale = new Vector3(0.0192f, 0.005f, 0.0392f);
+			getCam.depth = 2;
+			startTime = Time.time;
 		}
-		transform.position = new Vector3(0.194f, 1.3f, -0.282f);
-		transform.eulerAngles = new Vector3(0, 0, 0);
-		transform.localScale = new Vector3(0.0192f, 0.005f, 0.0392f);
-		getCam.depth = 2;
-		startTime = Time.time;
 		
 	}
 }

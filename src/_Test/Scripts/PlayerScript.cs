@@ -18,8 +18,6 @@ public class PlayerScript : MonoBehaviour {
 	}
 	
 	void FixedUpdate () {
-		camRotY -= Input.GetAxis("Mouse Y");
-		transform.localEulerAngles = new Vector3(camRotY,0,0);
 		horiz = Input.GetAxis("Horizontal") * maxSpeed;
 		depth = Input.GetAxis("Vertical") * maxSpeed;
 		if(Input.GetAxis("Horizontal") == 0 && Input.GetAxis("Vertical") == 0){
@@ -46,5 +44,7 @@ public class PlayerScript : MonoBehaviour {
 	}
 	
 	void Update() {
+		camRotY -= Input.GetAxis("Mouse Y");
+		transform.localEulerAngles = new Vector3(camRotY,0,0);
 	}
 }

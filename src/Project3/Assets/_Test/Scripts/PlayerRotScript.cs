@@ -10,12 +10,11 @@ public class PlayerRotScript : MonoBehaviour {
 	}
 	
 	void FixedUpdate () {
-		camRotX += Input.GetAxis("Mouse X");
-		transform.eulerAngles = new Vector3(0,camRotX,0);
 	}
 
 	void Update() {
-
+		camRotX += Input.GetAxis("Mouse X");
+		transform.eulerAngles = new Vector3(0,camRotX,0);
 	}
 
 	void OnCollisionEnter(Collision collision) {

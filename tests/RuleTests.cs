@@ -21,8 +21,9 @@ public class RuleTests {
 	[Fact]
 	public void OnlyThePlayerCollectsAPart() {
 		string output = Game.Run(Game.Prefs(""), "enter Football GPUs", "wait 4", "look");
-		Assert.StartsWith("GPUs (5, 1.5, 5)", Game.Line(Game.Looks(output)[0], "GPUs"));
-		Assert.EndsWith("depth 0", Game.Line(Game.Looks(output)[0], "getCam"));
+		string look = Game.Looks(output)[0];
+		Assert.StartsWith("GPUs (5, 1.5, 5)", Game.Line(look, "GPUs"));
+		Assert.EndsWith("depth 0", Game.Line(look, "getCam"));
 		Assert.DoesNotContain("Size:", output);
 	}
 

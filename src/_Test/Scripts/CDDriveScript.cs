@@ -17,10 +17,10 @@ public class CDDriveScript : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		if(!GameData.GotCDDRive){
+		if(!GameData.GotCDDrive){
 			transform.eulerAngles += new Vector3(0,75 * Time.deltaTime, 0);
 		}
-		if(GameData.GotCDDRive && !GameData.PlacedCDDrive){
+		if(GameData.GotCDDrive && !GameData.PlacedCDDrive){
 			transform.position -= new Vector3(0, Time.deltaTime/2, 0);
 			if(transform.position.y <= 0.8335f){
 				transform.position = new Vector3(0.007f, 0.8335f, -0.21f);
@@ -35,8 +35,8 @@ public class CDDriveScript : MonoBehaviour {
 	}
 
 	void OnTriggerEnter(Collider other) {
-		if(other.tag == "Player" && !GameData.GotCDDRive){
-			GameData.GotCDDRive = true;
+		if(other.tag == "Player" && !GameData.GotCDDrive){
+			GameData.GotCDDrive = true;
 			transform.position = new Vector3(0.007f, 1.3f, -0.21f);
 			transform.eulerAngles = new Vector3(0, 0, 0);
 			transform.localScale = new Vector3(0.326f, 0.0617f, 0.457f);

@@ -105,7 +105,7 @@ public static class GameData {
 		set {placedNVRAM = value;}
 	}
 
-	public static bool GotCDDRive
+	public static bool GotCDDrive
 	{
 		get {return gotCDDrive;}
 		set {gotCDDrive = value;}

@@ -126,9 +126,9 @@ public class MainScript : MonoBehaviour {
 			NVRAM.transform.localScale = new Vector3(0.0192f, 0.005f, 0.0392f);
 		}
 		if(PlayerPrefs.GetInt("gotCDDrive") == 0)
-			GameData.GotCDDRive = false;
+			GameData.GotCDDrive = false;
 		else
-			GameData.GotCDDRive = true;
+			GameData.GotCDDrive = true;
 		if(PlayerPrefs.GetInt ("placedCDDrive") == 0)
 			GameData.PlacedCDDrive = false;
 		else

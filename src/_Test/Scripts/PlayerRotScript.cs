@@ -1,20 +1,20 @@
 using UnityEngine;
 
 public class PlayerRotScript : MonoBehaviour {
-	private float camRotX;
+	private float yaw;
 	public AudioSource landSound;
 
 	// Use this for initialization
 	void Start () {
-		camRotX = transform.eulerAngles.x;
+		yaw = transform.eulerAngles.x;
 	}
 	
 	void FixedUpdate () {
 	}
 
 	void Update() {
-		camRotX += Input.GetAxis("Mouse X");
-		transform.eulerAngles = new Vector3(0,camRotX,0);
+		yaw += Input.GetAxis("Mouse X");
+		transform.eulerAngles = new Vector3(0,yaw,0);
 	}
 
 	void OnCollisionEnter(Collision collision) {

@@ -4,7 +4,7 @@ public class PlayerScript : MonoBehaviour {
 	
 	public Rigidbody player;
 	public float maxSpeed;
-	private float camRotY;
+	private float pitch;
 	private float horiz;
 	private float depth;
 	public AudioSource jumoSound;
@@ -12,7 +12,7 @@ public class PlayerScript : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-		camRotY = transform.eulerAngles.y;
+		pitch = transform.eulerAngles.y;
 		GameData.CanJump = true;
 		walkSound.loop = true;
 	}
@@ -44,7 +44,7 @@ public class PlayerScript : MonoBehaviour {
 	}
 	
 	void Update() {
-		camRotY -= Input.GetAxis("Mouse Y");
-		transform.localEulerAngles = new Vector3(camRotY,0,0);
+		pitch -= Input.GetAxis("Mouse Y");
+		transform.localEulerAngles = new Vector3(pitch,0,0);
 	}
 }

@@ -230,7 +230,7 @@ public class MainScript : MonoBehaviour {
 	void LetThereBeColor(){
 			print ("Size: " + universeSize);
 			for(int i = 0; i < universeSize; i++){
-			print (string.Empty + i + everyRenderer[i].name);
+			print (i + everyRenderer[i].name);
 				if(everyRenderer[i].name == "Tile"){
 				everyRenderer[i].material = (tileMaterial);
 			}

@@ -1,7 +1,7 @@
 using System.IO;
 using Xunit;
 
-// One test a job of the game, as ../shared/JOBS.md lists them.
+// One test a job of the game.
 public class JobTests {
 
 	[Fact]

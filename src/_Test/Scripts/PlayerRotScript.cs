@@ -9,9 +9,6 @@ public class PlayerRotScript : MonoBehaviour {
 		yaw = transform.eulerAngles.x;
 	}
 	
-	void FixedUpdate () {
-	}
-
 	void Update() {
 		yaw += Input.GetAxis("Mouse X");
 		transform.eulerAngles = new Vector3(0,yaw,0);
